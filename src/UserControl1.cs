@@ -189,14 +189,19 @@ namespace dravalio.schoolmaster.time_table_jd_com
         {
             // While dn is false, MouseLeave and DragLeave keep the drag highlight instead of
             // restoring bcolor.
-            dn = false;
+            // mdown is cleared first: Mono's DoDragDrop runs its own message loop, where
+            // MouseMove would otherwise start the drag again.
+            dn = false; mdown = false;
             label1.BackColor = Color.GreenYellow;
 
-            // DoDragDrop blocks until the drop ends. The target's DragDrop handler puts its
-            // previous text on the clipboard, so on a Move result this cell takes that text and
-            // the two cells swap.
+            // Under Mono, DoDragDrop may return Move before the target's DragDrop handler has
+            // run. One clipboard read (a round trip to the X server) queues the drop, and
+            // DoEvents runs it, so the target has put its previous text on the clipboard before
+            // this cell takes it and the two cells swap.
             if (this.DoDragDrop(label1.Text, DragDropEffects.Move) == DragDropEffects.Move)
             {
+                Clipboard.GetText();
+                Application.DoEvents();
                 string ty = Clipboard.GetText();
 
                 // The marker stands for an empty target, so this cell is cleared instead of
