@@ -202,13 +202,13 @@ namespace dravalio.schoolmaster.time_table_jd_com
             {
                 Clipboard.GetText();
                 Application.DoEvents();
-                string ty = Clipboard.GetText();
+                string target_txt = Clipboard.GetText();
 
                 // The marker stands for an empty target, so this cell is cleared instead of
                 // showing the marker.
-                if (ty != "빈것")
+                if (target_txt != "빈것")
                 {
-                    label1.Text = ty;
+                    label1.Text = target_txt;
                     label1.BackColor = bcolor;
                     dn = true;
                 }
