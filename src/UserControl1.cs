@@ -96,7 +96,7 @@ namespace dravalio.schoolmaster.time_table_jd_com
         //>>drag ddrop
         Color bcolor;
         bool mdown, dn = true;
-        int xfp, yfp;
+        int press_x, press_y;
         public event jdcom_dragst_eventhandler2 jdcom_dragst;
         public delegate void jdcom_dragst_eventhandler2(object sender, MouseEventArgs e, string tagg, string textt);
         public event jdcom_drop_eventhandler2 jdcom_drop;
@@ -152,7 +152,7 @@ namespace dravalio.schoolmaster.time_table_jd_com
         {
             if (e.Button == MouseButtons.Left)
             {
-                mdown = true; xfp = e.X; yfp = e.Y;
+                mdown = true; press_x = e.X; press_y = e.Y;
             }
         }
 
@@ -173,7 +173,7 @@ namespace dravalio.schoolmaster.time_table_jd_com
             {
                 // A drag starts only after the pointer moves more than 2 pixels on either axis
                 // from the press point.
-                if ((Math.Abs(xfp - e.X) > 2) || (Math.Abs(yfp - e.Y) > 2))
+                if ((Math.Abs(press_x - e.X) > 2) || (Math.Abs(press_y - e.Y) > 2))
                 {
                     if (jdcom_dragst != null)
                     {
