@@ -57,7 +57,7 @@ namespace dravalio.schoolmaster.time_table_jd_com
                 // in the other raisers.
                 jdcom_mouseup(this, e, this.Tag.ToString());
             }
-            this.dn = true;  mdown = false;
+            this.drag_done = true;  mdown = false;
             label1.BackColor = bcolor;
         }
 
@@ -88,14 +88,14 @@ namespace dravalio.schoolmaster.time_table_jd_com
         }
         private void label1_MouseLeave(object sender, EventArgs e)
         {
-            if (dn)
+            if (drag_done)
             {
                 label1.BackColor = bcolor;
             }
         }
         //>>drag ddrop
         Color bcolor;
-        bool mdown, dn = true;
+        bool mdown, drag_done = true;
         int press_x, press_y;
         public event jdcom_dragst_eventhandler2 jdcom_dragst;
         public delegate void jdcom_dragst_eventhandler2(object sender, MouseEventArgs e, string tagg, string textt);
@@ -140,11 +140,11 @@ namespace dravalio.schoolmaster.time_table_jd_com
 
         private void label1_DragLeave(object sender, EventArgs e)
         {
-            if (dn)
+            if (drag_done)
             {
                 label1.BackColor = bcolor;
             }
-            dn = true;
+            drag_done = true;
         }
         //>>drag ddrop
         //<<버튼 마우스 움직임 감지
@@ -160,12 +160,12 @@ namespace dravalio.schoolmaster.time_table_jd_com
         {
             if (e.Button == MouseButtons.Right)
             {
-                dn = true;
+                drag_done = true;
                 return;
             }
             if (bcolor != Color.White && bcolor != Color.Khaki)
             {
-                dn = true;
+                drag_done = true;
                 return;
             }
 
@@ -182,16 +182,16 @@ namespace dravalio.schoolmaster.time_table_jd_com
                     drag_start();
                 }
             }
-            dn = true;
+            drag_done = true;
         }
 
         private void drag_start()
         {
-            // While dn is false, MouseLeave and DragLeave keep the drag highlight instead of
+            // While drag_done is false, MouseLeave and DragLeave keep the drag highlight instead of
             // restoring bcolor.
             // mdown is cleared first: Mono's DoDragDrop runs its own message loop, where
             // MouseMove would otherwise start the drag again.
-            dn = false; mdown = false;
+            drag_done = false; mdown = false;
             label1.BackColor = Color.GreenYellow;
 
             // Under Mono, DoDragDrop may return Move before the target's DragDrop handler has
@@ -210,13 +210,13 @@ namespace dravalio.schoolmaster.time_table_jd_com
                 {
                     label1.Text = target_txt;
                     label1.BackColor = bcolor;
-                    dn = true;
+                    drag_done = true;
                 }
                 else
                 {
                     label1.Text = "";
                     label1.BackColor = bcolor;
-                    dn = true;
+                    drag_done = true;
                 }
                 if (jdcom_dragdropend != null)
                 {
@@ -225,7 +225,7 @@ namespace dravalio.schoolmaster.time_table_jd_com
             }
             // A cancelled drag reaches here too. The text is unchanged and the state is reset.
             label1.BackColor = bcolor;
-            dn = true;  mdown = false;
+            drag_done = true;  mdown = false;
         }
 
 
